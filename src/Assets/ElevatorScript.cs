@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ElevatorScript : MonoBehaviour {
+
+	public float raiseHeight = 10f;
+	public float raiseSpeed = 1f;
+	[SerializeField]private bool raised;
+	private Vector3 Elevator;
+
+	public static ElevatorScript currentPosition;
+	
+	void Awake()
+	{
+		currentPosition = this;
+		Elevator = new Vector3(transform.position.x, raiseHeight, transform.position.z);
+	}
+
+	public void objPos() {
+		raised = !raised;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		//Selvittää onko kentällä valmiiksi painettu 3 painetta ja muuttaa nostamisen päälle.
+		GameObject[] allPressures = GameObject.FindGameObjectsWithTag ("WeightTrigger");
+		int counter = 0;
+		for (int i = 0; i < allPressures.Length; i++) {
+			if(allPressures[i].GetComponent < PressureCounterTrigger>().m_weighted) {
+				counter++;
+			}
+		}
+		if(counter > 2){
+			raised = true;
+		}
+
+		if (raised == true) {
+			 transform.position = Vector3.Lerp (transform.position, Elevator, Time.deltaTime * raiseSpeed);
+		}
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class RockDropper : MonoBehaviour {
+		public int m_dropIndex;
+}
