@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ElevatorScript : MonoBehaviour {
+public class ElevatorScript : ControlHelper {
 
 	public float raiseHeight = 10f;
 	public float raiseSpeed = 1f;
@@ -17,6 +17,11 @@ public class ElevatorScript : MonoBehaviour {
 
 	public void objPos() {
 		raised = !raised;
+	}
+
+	public override void Active ()
+	{
+		objPos ();
 	}
 	
 	// Update is called once per frame

@@ -159,6 +159,8 @@ public class PlayerController : MonoBehaviour
 			transform.position = Vector3.Lerp(transform.position,new Vector3(m_otherPlayer.transform.position.x, -m_otherPlayer.transform.position.y, m_otherPlayer.transform.position.z),10 * Time.deltaTime);
 		}
 		if (m_active) {
+			if (Input.GetKeyDown (KeyCode.Space))
+				ControlBase.Active ();
 			if (Input.GetAxis ("Vertical") != 0 && m_canJump == true && m_canJumpWaited == true) {
 				m_animationState=enum_animationState.Jump;
 				m_animationCooldown=.5f;

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DoorController : MonoBehaviour
+{
+	public int m_doorIndex;
+
+	public void PlayMe ()
+	{
+		Destroy (gameObject);
+	}
+}
