@@ -41,9 +41,9 @@ static class Game
 		return Find (name).GetComponent<T> ();
 	}
 
-	public static Vector3 Put (string name, float x, float y)
+	public static void Put (string name, float x, float y)
 	{
-		return Find (name).transform.position = new Vector3 (x, y, 0);
+		Find (name).transform.position = new Vector3 (x, y, 0);
 	}
 
 	public static float X (string name)

@@ -53,6 +53,7 @@ public class MenuTests
 		Game.Step (1, keys: KeyCode.Escape);
 		Game.Click ("Main Menu");
 		Assert.Equal ("OMGTEST", Engine.Level);
+		Assert.Equal (1, Time.timeScale);
 		Game.Load ("TestBed");
 		Game.Step (1, keys: KeyCode.Escape);
 		Game.Click ("Restart Game");

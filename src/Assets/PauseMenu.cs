@@ -32,6 +32,7 @@ public class PauseMenu : MonoBehaviour {
 			
 			// make the main menu button
 			if (GUI.Button(new Rect(0,0,buttonWidth,buttonHeight),"Main Menu")) {
+				Time.timeScale = 1;
 				Application.LoadLevel("OMGTEST");
 				}
 
