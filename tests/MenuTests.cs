@@ -26,10 +26,11 @@ public class MenuTests
 	{
 		Game.Load ("OMGTEST");
 		Game.Click ("Options");
+		Assert.Equal (0.5f, AudioListener.volume);
 		Engine.Slider = 3;
 		Game.Step (1);
 		Engine.Slider = null;
-		Assert.Equal (3, AudioListener.volume);
+		Assert.Equal (0.3f, AudioListener.volume);
 		Game.Click ("Back To Menu");
 		Game.Step (1);
 		Assert.True (CameraRotation.WhichCam);

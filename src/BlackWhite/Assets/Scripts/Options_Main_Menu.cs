@@ -27,7 +27,7 @@ public class Options_Main_Menu : MonoBehaviour
 		}
 
 		GUILayout.EndArea();
-		AudioListener.volume = hSliderValue;
+		AudioListener.volume = hSliderValue / 10.0f;
 
 
 	}
