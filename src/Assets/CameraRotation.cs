@@ -4,8 +4,8 @@ public class CameraRotation : MonoBehaviour {
 
 	public static CameraRotation currentRotation;
 	public float speed = 1f;
-	private Vector3 tarRo = new Vector3 (0,0,180);
-	private Vector3 Player1 = new Vector3 (0,0,0);
+	private Vector3 player2Rotation = new Vector3 (0,0,180);
+	private Vector3 player1Rotation = new Vector3 (0,0,0);
 	public static bool WhichCam = true;
 	void Awake(){
 		WhichCam = true;
@@ -25,10 +25,10 @@ public class CameraRotation : MonoBehaviour {
 	void Update()
 	{
 		if (WhichCam == false) {
-			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.Euler (tarRo), speed * Time.deltaTime);
+			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.Euler (player2Rotation), speed * Time.deltaTime);
 		}
 		if (WhichCam == true) {
-			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.Euler (Player1), speed * Time.deltaTime);
+			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.Euler (player1Rotation), speed * Time.deltaTime);
 		}
 	}
 }
