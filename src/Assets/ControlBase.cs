@@ -8,11 +8,11 @@ public class ControlBase : MonoBehaviour {
 	public static void Active()
 	{
 		if (currentControl != null) {
-			currentControl.DoActice();
+			currentControl.DoActive();
 		}
 	}
 
-	public void DoActice()
+	public void DoActive()
 	{
 		if (m_isActiveArea) {
 			if (currentControl != null) {
