@@ -19,9 +19,9 @@ public class CameraController : MonoBehaviour
 		m_camera = GetComponent < Camera> ();
 	}
 
-	public void ChangeAudio(int m_clip)
+	public void ChangeAudio(int clip)
 	{
-		audio.clip = m_audios [m_clip];
+		audio.clip = m_audios [clip];
 		audio.Play ();
 	}
 	// Update is called once per frame
