@@ -9,23 +9,23 @@ public class PressurePlateController : MonoBehaviour
 	{
 		if (other.tag == "Movable" || other.tag == "Droppable")
 		{
-			GameObject[] temps = GameObject.FindGameObjectsWithTag ("Door");
+			GameObject[] doors = GameObject.FindGameObjectsWithTag ("Door");
 
-			for (int i = 0; i < temps.Length;i++)
+			for (int i = 0; i < doors.Length;i++)
 			{
-				if(temps[i].GetComponent<DoorController>() != null && temps[i].GetComponent<DoorController> ().m_doorIndex == m_doorToDestroy)
+				if(doors[i].GetComponent<DoorController>() != null && doors[i].GetComponent<DoorController> ().m_doorIndex == m_doorToDestroy)
 				{
-					temps[i].GetComponent<DoorController> ().PlayMe ();
+					doors[i].GetComponent<DoorController> ().PlayMe ();
 				}
 			}
 
-			GameObject[] trigs = GameObject.FindGameObjectsWithTag ("StopTrigger");
+			GameObject[] stopTriggers = GameObject.FindGameObjectsWithTag ("StopTrigger");
 			
-			for (int j = 0; j < trigs.Length;j++)
+			for (int j = 0; j < stopTriggers.Length;j++)
 			{
-				if(trigs[j].GetComponent<StopTrigger>().m_triggerIndex == m_doorToDestroy)
+				if(stopTriggers[j].GetComponent<StopTrigger>().m_triggerIndex == m_doorToDestroy)
 				{
-					trigs[j].GetComponent<StopTrigger>().m_canMove = true;
+					stopTriggers[j].GetComponent<StopTrigger>().m_canMove = true;
 				}
 			}
 		}
