@@ -5,23 +5,23 @@ public class ElevatorScript : ControlHelper {
 	public float raiseHeight = 10f;
 	public float raiseSpeed = 1f;
 	[SerializeField]private bool raised;
-	private Vector3 Elevator;
+	private Vector3 raisedPosition;
 
-	public static ElevatorScript currentPosition;
+	public static ElevatorScript currentElevator;
 	
 	void Awake()
 	{
-		currentPosition = this;
-		Elevator = new Vector3(transform.position.x, raiseHeight, transform.position.z);
+		currentElevator = this;
+		raisedPosition = new Vector3(transform.position.x, raiseHeight, transform.position.z);
 	}
 
-	public void objPos() {
+	public void ToggleRaised() {
 		raised = !raised;
 	}
 
 	public override void Active ()
 	{
-		objPos ();
+		ToggleRaised ();
 	}
 	
 	// Update is called once per frame
@@ -39,7 +39,7 @@ public class ElevatorScript : ControlHelper {
 		}
 
 		if (raised == true) {
-			 transform.position = Vector3.Lerp (transform.position, Elevator, Time.deltaTime * raiseSpeed);
+			 transform.position = Vector3.Lerp (transform.position, raisedPosition, Time.deltaTime * raiseSpeed);
 		}
 	}
 }
